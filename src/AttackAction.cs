@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component, with nothing to do.
+/// </summary>
+public class AttackAction : MonoBehaviour {
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+
+/// <summary>
+/// Health holder; explode plays the effect once, then after 50 frames returns to the menu.
+/// </summary>
+public class LifeManager : MonoBehaviour {
+	public int life = 0;
+	public GameObject explosionParticle;
+	public GameObject toDestroy;
+	public GameObject toDestroyFirst;
+	
+	private int ctd = 0;
+	private bool exploded = false;
+	private bool playedSound = false;
+	
+	public ClickPlay clickPlay;
+	
+	void Start () {
+		
+	}
+	
+	void LateUpdate () {
+		if(exploded == true) {
+			ctd++;
+			if(!playedSound) {
+				playedSound = true;
+				audio.Play();
+			}
+			
+			if(ctd > 50) {
+				Debug.Log("Agora Destruiu");
+				exploded = false;
+				ctd = 0;
+				// Needs clickPlay to be set, even on enemies.
+				clickPlay.makeMenuActive();
+			}
+		}
+	}
+	
+	/// <summary>
+	/// Guarded by exploded, so repeat calls do nothing until the 50-frame timer resets it.
+	/// </summary>
+	public void explode() {
+		if(exploded == false) {
+			Instantiate(explosionParticle, transform.position, transform.rotation);
+			// toDestroyFirst is hidden, not destroyed; toDestroy is not used here.
+			if(toDestroyFirst != null) {
+				toDestroyFirst.SetActive(false);
+			}
+			
+			exploded = true;
+		}
+	}
+}

@@ -1,0 +1,68 @@
+using UnityEngine;
+
+/// <summary>
+/// Gun that fires every fireRate frames; only the enemy branch fires.
+/// </summary>
+public class Metralhadora : MonoBehaviour {
+	public int fireRate = 5;
+	
+	Transform target;
+	Transform emitter;
+			
+	private int ctd;
+	int ctdAudio;
+	
+	Transform thisTransform;
+	
+	public GameObject projetil;
+	
+	public bool isEnemy;
+	
+	public GameObject particulaExplosao;
+	
+	void Start () {
+		thisTransform = transform;
+
+		if(isEnemy) {
+			target = GameObject.FindGameObjectWithTag("PlayerColider").transform;
+			emitter = gameObject.transform;
+		} else { 
+			emitter = GameObject.FindGameObjectWithTag("PlayerColider").transform;
+		}
+	}
+	
+	void Update () {
+		ctd++;
+		
+		if(ctd % fireRate == 0) {
+			if(isEnemy) {
+				if (target == null || emitter == null) {return;}
+				
+				float distance = Vector3.Distance(emitter.position, target.position);
+				Vector3 dirToTarget = target.position - emitter.position;
+				Vector3 aimDir = emitter.forward;
+				float angleToTarget = Vector3.Angle(dirToTarget, aimDir);
+				
+				// Fires only within 250 units and 50 degrees of the emitter's forward direction.
+				if(distance < 250 && angleToTarget < 50) {
+					ctdAudio++;
+					Instantiate(projetil, thisTransform.position, thisTransform.rotation);
+					// This sets fields on the prefab, not on the instance just made; spawned
+					// bullets pick them up because Start runs later.
+					Bullet b = (Bullet) projetil.GetComponent("Bullet");
+					b.tag = "Bullet";
+					
+					b.hitParticle = particulaExplosao;
+					
+					b.iAmEnemy = true;
+					
+					// Each shot restarts the same sound at 0.4 volume.
+					if(audio.enabled) {
+						audio.volume = 0.4f;
+						audio.Play();
+					}
+				}
+			}
+		}
+	}
+}
