@@ -64,10 +64,9 @@ public class EnemyScirpt : MonoBehaviour {
 			
 			// ctd is counted from spawn, so an enemy older than 200 frames is removed on the first
 			// frame it is dying.
-			if(transform.position.y < 5 || lifeManager.life < -30 || ctd > 200) {
+			// morri makes the kill and the count change happen once, while the object stays.
+			if(!morri && (transform.position.y < 5 || lifeManager.life < -30 || ctd > 200)) {
 				KillsCount.enemiesDestroyed++;
-				// These run each frame while the condition holds, so the kill and count changes
-				// can repeat for as long as the object stays.
 				lifeManager.explode();	
 				EnemySpawn.qtdeInimigos--;
 				

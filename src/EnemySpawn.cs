@@ -40,8 +40,6 @@ public class EnemySpawn : MonoBehaviour {
 
 		}
 		
-		// The z offset is subtracted, so the spawner keeps its start offset only when it began
-		// level with the hero on z.
-		transform.position = new Vector3(heroi.transform.position.x + distanceX, 100, heroi.transform.position.z - distanceY);
+		transform.position = new Vector3(heroi.transform.position.x + distanceX, 100, heroi.transform.position.z + distanceY);
 	}
 }

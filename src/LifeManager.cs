@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Health holder; explode plays the effect once, then after 50 frames returns to the menu.
+/// Health holder; explode plays the effect once, then after 50 frames destroys toDestroy and returns
+/// to the menu, where each is set.
 /// </summary>
 public class LifeManager : MonoBehaviour {
 	public int life = 0;
@@ -31,8 +32,10 @@ public class LifeManager : MonoBehaviour {
 				Debug.Log("Agora Destruiu");
 				exploded = false;
 				ctd = 0;
-				// Needs clickPlay to be set, even on enemies.
-				clickPlay.makeMenuActive();
+				if(toDestroy != null)
+					Destroy(toDestroy);
+				if(clickPlay != null)
+					clickPlay.makeMenuActive();
 			}
 		}
 	}
@@ -43,7 +46,7 @@ public class LifeManager : MonoBehaviour {
 	public void explode() {
 		if(exploded == false) {
 			Instantiate(explosionParticle, transform.position, transform.rotation);
-			// toDestroyFirst is hidden, not destroyed; toDestroy is not used here.
+			// toDestroyFirst is hidden at once; toDestroy goes 50 frames later.
 			if(toDestroyFirst != null) {
 				toDestroyFirst.SetActive(false);
 			}

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Gun that fires every fireRate frames; only the enemy branch fires.
+/// Gun that fires every fireRate frames: an enemy's at the player when in reach, the player's along
+/// the plane's heading.
 /// </summary>
 public class Metralhadora : MonoBehaviour {
 	public int fireRate = 5;
@@ -46,10 +47,8 @@ public class Metralhadora : MonoBehaviour {
 				// Fires only within 250 units and 50 degrees of the emitter's forward direction.
 				if(distance < 250 && angleToTarget < 50) {
 					ctdAudio++;
-					Instantiate(projetil, thisTransform.position, thisTransform.rotation);
-					// This sets fields on the prefab, not on the instance just made; spawned
-					// bullets pick them up because Start runs later.
-					Bullet b = (Bullet) projetil.GetComponent("Bullet");
+					GameObject tiro = (GameObject) Instantiate(projetil, thisTransform.position, thisTransform.rotation);
+					Bullet b = (Bullet) tiro.GetComponent("Bullet");
 					b.tag = "Bullet";
 					
 					b.hitParticle = particulaExplosao;
@@ -62,6 +61,13 @@ public class Metralhadora : MonoBehaviour {
 						audio.Play();
 					}
 				}
+			} else {
+				if (emitter == null) {return;}
+				
+				GameObject tiro = (GameObject) Instantiate(projetil, thisTransform.position, emitter.rotation);
+				Bullet b = (Bullet) tiro.GetComponent("Bullet");
+				b.hitParticle = particulaExplosao;
+				b.iAmEnemy = false;
 			}
 		}
 	}
