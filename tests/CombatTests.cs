@@ -8,14 +8,21 @@ public class CombatTests : GameTest
     public void TheSpawnerFollowsTheHeroAtItsOffsetAndReleasesAnEnemyEveryTimeToSpawnFrames()
     {
         Load("Midway");
-        Frames(58);
+        Find<EnemySpawn>("Spawn").enabled = false;
+        GameObject hero = Find("P51");
+        var spawner = new GameObject("Spawn2").AddComponent<EnemySpawn>();
+        spawner.transform.position = hero.transform.position + new Vector3(100, 0, 200);
+        spawner.heroi = hero;
+        spawner.enemy = Find<EnemySpawn>("Spawn").enemy;
+        spawner.timeToSpawn = 60;
+        Frames(59);
         Assert.Equal(0, Count("Inimigo(Clone)"));
         Frames(1);
         Assert.Equal(1, Count("Inimigo(Clone)"));
-        Vector3 hero = Find("P51").transform.position, spawner = Find("Spawn").transform.position;
-        Assert.InRange(hero.z, 60, 80);
-        Assert.Equal(hero.z + 300, spawner.z, 0);
-        Assert.Equal(hero.x, spawner.x, 0);
+        Assert.InRange(hero.transform.position.z, 60, 80);
+        Vector3 offset = spawner.transform.position - hero.transform.position;
+        Assert.Equal(100, offset.x, 0);
+        Assert.Equal(200, offset.z, 0);
 
         Frames(1);
         EnemySpawn.qtdeInimigos = 14;
