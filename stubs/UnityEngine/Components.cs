@@ -143,7 +143,7 @@ namespace UnityEngine
         public void Blend(string name) { this[name].enabled = true; }
     }
 
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Force, Impulse }
 
     public class Rigidbody : Component
     {
@@ -152,9 +152,7 @@ namespace UnityEngine
 
         public void AddForce(Vector3 force, ForceMode mode)
         {
-            bool instant = mode == ForceMode.Impulse || mode == ForceMode.VelocityChange;
-            float m = mode == ForceMode.Force || mode == ForceMode.Impulse ? mass : 1;
-            velocity = velocity + force / m * (instant ? 1 : Time.deltaTime);
+            velocity = velocity + force / mass * (mode == ForceMode.Impulse ? 1 : Time.deltaTime);
         }
     }
 
