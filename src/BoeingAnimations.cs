@@ -39,14 +39,14 @@ public class BoeingAnimations : MonoBehaviour {
 				
 				// Only an idle clip is jumped to its end; a clip still running reverses from its
 				// current time.
-				if(!animation.isPlaying) {
+				if(!animation.IsPlaying("Gear")) {
 					animation["Gear"].time = 5f;
 				}
 				
 				animation["Gear"].speed = -veloGear;
 				animation.Play("Gear");	
 			} else {
-				if(!animation.isPlaying) {
+				if(!animation.IsPlaying("Gear")) {
 					animation["Gear"].time = 0f;
 				}
 				

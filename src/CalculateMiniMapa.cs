@@ -99,6 +99,7 @@ public class CalculateMiniMapa : MonoBehaviour
 			}
 			
 			foreach(GameObject inimigo in arrayEneimies){
+				if(index >= 15){ break; }
 				float x = inimigo.transform.position.x - heroi.transform.position.x;
 				float y = inimigo.transform.position.z - heroi.transform.position.z;
 				
@@ -106,9 +107,6 @@ public class CalculateMiniMapa : MonoBehaviour
 				// 3.
 				x = x/1000;
 				y = y/1000;
-				
-				x = (x > tamanho)? tamanho : x;
-				y = (y > tamanho)? tamanho : y;
 				
 				GameObject mini = (GameObject)miniInimigos[index];
 				mini.SetActive(true);
@@ -130,6 +128,9 @@ public class CalculateMiniMapa : MonoBehaviour
 					y = signal * ( tamanho * Mathf.Sin(angle) );
 				}
 				
+				x = (x > tamanho)? tamanho : x;
+				y = (y > tamanho)? tamanho : y;
+				
 				Vector3 newPos = new Vector3(x, 0.2f, y);
 				mini.SetActive(true);
 				mini.transform.localPosition = newPos;
@@ -138,7 +139,7 @@ public class CalculateMiniMapa : MonoBehaviour
 				// The distance is turned back into world units, and anything under 50 reads "0 m".
 				string s = string.Format("{0:F0} m", (tam*1000)<50? 0 : (tam*1000));
 				// The first enemy's distance goes on airport1; each later enemy overwrites
-				// airport2, so it ends on the last enemy found.
+				// airport2, so it ends on the last enemy marked.
 				if(index == 0){
 					airport1.transform.localPosition = newPos;
 					airport1.transform.eulerAngles = newRot;

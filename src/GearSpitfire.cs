@@ -20,8 +20,7 @@ public class GearSpitfire : MonoBehaviour {
 				right.localEulerAngles = new Vector3(0, 0, right.localEulerAngles.z - velocidade);
 			} else {
 				left.localEulerAngles = new Vector3(0, 0, 75);	
-				// The right leg snaps to -90 while the left snaps to 75.
-				right.localEulerAngles = new Vector3(0, 0, -90);
+				right.localEulerAngles = new Vector3(0, 0, -75);
 			}
 		} else {
 			// Retracting goes back to 0; the wrap of angles below 0 applies here too.

@@ -29,6 +29,7 @@ public class HudTests : GameTest
     [Theory]
     [InlineData(1000, 2000, 1, 2, "2236 m")]
     [InlineData(5000, 5000, 3.536f, 3.536f, "7071 m")]
+    [InlineData(8000, 3000, 4.682f, 1.756f, "8544 m")]
     public void TheMinimapMarksEachEnemyAndPullsAFarOneToItsRim(float dx, float dz, float x, float y, string distance)
     {
         Load("Midway");
@@ -42,6 +43,20 @@ public class HudTests : GameTest
         Assert.Equal(x, marker.x, 2);
         Assert.Equal(y, marker.z, 2);
         Assert.Equal(distance, Text("Distancia1"));
+    }
+
+    [Fact]
+    public void TheMinimapMarksFifteenEnemiesAtMost()
+    {
+        Load("Midway");
+        moveairplane.speed = 0;
+        Vector3 hero = Find("P51").transform.position;
+        for (int i = 0; i < 16; i++)
+            Object.Instantiate(Find<EnemySpawn>("Spawn").enemy, hero + new Vector3(1000 + 100 * i, 0, 2000), Quaternion.identity);
+        Frames(10);
+
+        Assert.True(Find("Marcador14").activeSelf);
+        Assert.Equal("3124 m", Text("Distancia2"));
     }
 
     [Theory]

@@ -131,6 +131,8 @@ namespace UnityEngine
             get { foreach (AnimationState s in clips.Values) if (s.enabled) return true; return false; }
         }
 
+        public bool IsPlaying(string name) { return this[name].enabled; }
+
         public bool Play() { return defaultClip != null && Play(defaultClip); }
 
         public bool Play(string name)
