@@ -85,7 +85,7 @@ public class CalculateMiniMapa : MonoBehaviour
 			frameCount = 0;
 			
 			// Roll copies the hero's yaw, so the map turns with the plane.
-			this.gameObject.transform.eulerAngles = new Vector3(this.gameObject.transform.eulerAngles.x, this.gameObject.transform.eulerAngles.y, heroi.transform.eulerAngles.y);
+			transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, heroi.transform.eulerAngles.y);
 			
 			GameObject[] arrayEneimies = GameObject.FindGameObjectsWithTag("EnemyColider");
 			int index=0;

@@ -133,14 +133,11 @@ public class ChangeActivness : MonoBehaviour
                 Vector2 objPosition = new Vector2(go.transform.position.x, go.transform.position.z);
                 Vector2 aircraftPosition = new Vector2(Aircraft.transform.position.x, Aircraft.transform.position.z);
 
-                Vector2 yo = new Vector2(objPosition.x, objPosition.y);
-
-                float distanceX = Vector2.Distance(aircraftPosition, yo);
-                float distanceFix = (float)maxDistance ;
+                float distanceX = Vector2.Distance(aircraftPosition, objPosition);
 
                 // Past maxDistance the tile is moved rather than hidden; this presumes three tiles
                 // per axis, so moving one 3*planeSize puts it back ahead of the plane.
-                if (distanceX > distanceFix)
+                if (distanceX > maxDistance)
                 {
                     float diffX = Aircraft.transform.position.x - objPosition.x;
                     float diffY = Aircraft.transform.position.z - objPosition.y;

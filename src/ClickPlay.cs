@@ -92,8 +92,8 @@ public class ClickPlay : MonoBehaviour
 
         isOnMenu = false;
 
-        Vector3 pointRef = new Vector3(0,0,0);
-        Vector3 pointAero = new Vector3(0,0,0);
+        Vector3 pointRef = Vector3.zero;
+        Vector3 pointAero = Vector3.zero;
         float speed = 0;
 
 
@@ -139,11 +139,11 @@ public class ClickPlay : MonoBehaviour
         // The plane's start must be set before slide.repositionSlide runs, since the slide is
         // positioned after the new start point.
         scr.startParameters(speed, pointRef.x, pointRef.y, pointRef.z);
-        cameraGame.transform.position = new Vector3(pointRef.x, pointRef.y, pointRef.z);
+        cameraGame.transform.position = pointRef;
 
         slide.repositionSlide();
 
-        parkingFinger.transform.position = new Vector3(pointAero.x, pointAero.y, pointAero.z);
+        parkingFinger.transform.position = pointAero;
 
         GameObject plane = GameObject.FindGameObjectWithTag("PlayerColider");
         // This raw quaternion is not normalized, so the assigned rotation is not a plain

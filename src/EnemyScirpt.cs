@@ -31,7 +31,7 @@ public class EnemyScirpt : MonoBehaviour {
 		generateRandom = true;
 		
 		// Picks a random starting bank of +40 or -40 degrees on the mesh.
-		turnLeft = (Mathf.Abs((int) (Random.value * 1000) % 2) == 0) ? true : false;
+		turnLeft = Mathf.Abs((int) (Random.value * 1000) % 2) == 0;
 		if(turnLeft) {
 			enemyMesh.transform.eulerAngles = new Vector3(enemyMesh.transform.eulerAngles.x, enemyMesh.transform.eulerAngles.y, enemyMesh.transform.eulerAngles.z + 40);
 		} else {
@@ -47,7 +47,7 @@ public class EnemyScirpt : MonoBehaviour {
 		ctd++;
 		// At 1 to 3 life, trails a smoke effect every 20 frames.
 		if(lifeManager.life <= 3 && lifeManager.life > 0 && ctd % 20 == 0) {
-			Instantiate(deadParticle, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+			Instantiate(deadParticle, transform.position, transform.rotation);
 		}
 		
 		// Dying: spins, glides and drops 0.2 units per frame, spawning the effect every 8 frames.
@@ -59,7 +59,7 @@ public class EnemyScirpt : MonoBehaviour {
 			transform.position = new Vector3(transform.position.x, transform.position.y - 0.2f, transform.position.z);
 			
 			if(ctd % 8 == 0) {
-				Instantiate(deadParticle, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+				Instantiate(deadParticle, transform.position, transform.rotation);
 			}
 			
 			// ctd is counted from spawn, so an enemy older than 200 frames is removed on the first
@@ -88,16 +88,12 @@ public class EnemyScirpt : MonoBehaviour {
 		
 				if(generateRandom) {
 					generateRandom = false;
-					float g = Random.value * 10000f;
-					int i = (int) g;
 					// Gives a speed bonus from 0 to 99, picked once per enemy.
-					randomVelocity = i % 100;
+					randomVelocity = (int) (Random.value * 10000f) % 100;
 				}
 				
 				float dampingLook = 0.01f;
-				Quaternion wantedRotation = Quaternion.LookRotation (new Vector3(target.position.x - transform.position.x,
-				                                                                 target.position.y - transform.position.y,
-				                                                                 target.position.z - transform.position.z), target.up); 
+				Quaternion wantedRotation = Quaternion.LookRotation (target.position - transform.position, target.up); 
 				// A 1% slerp each frame gives a slow, wide turn toward the player.
 				transform.rotation = Quaternion.Slerp (transform.rotation, wantedRotation, dampingLook);
 			}

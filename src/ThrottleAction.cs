@@ -58,7 +58,7 @@ public class ThrottleAction : MonoBehaviour
             float newY = TGTouchManager.pos.y;
             // The comparison is against the drag's start point, not the last frame. A finger held
             // above the start keeps accelerating, and an unmoved finger counts as accelerating.
-            accelerate = newY >= oldY?true:false;
+            accelerate = newY >= oldY;
             scr.accelerationUp = accelerate;
 
             if(alavanca!=null)

@@ -51,7 +51,7 @@ public class TurbinaOnFire : MonoBehaviour {
 		    ctdFire--;
 		    // Runs down from 200 to -1, about 201 spawns, then clears the damage flag for this
 		    // side.
-		    startFire = (ctdFire < 0) ? false : true;
+		    startFire = ctdFire >= 0;
 		    
 		    if(!startFire) {
 		    	if(iAmLeft) {
