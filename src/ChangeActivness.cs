@@ -133,20 +133,20 @@ public class ChangeActivness : MonoBehaviour
                 Vector2 objPosition = new Vector2(go.transform.position.x, go.transform.position.z);
                 Vector2 aircraftPosition = new Vector2(Aircraft.transform.position.x, Aircraft.transform.position.z);
 
-                float distanceX = Vector2.Distance(aircraftPosition, objPosition);
+                float distance = Vector2.Distance(aircraftPosition, objPosition);
 
                 // Past maxDistance the tile is moved rather than hidden; this presumes three tiles
                 // per axis, so moving one 3*planeSize puts it back ahead of the plane.
-                if (distanceX > maxDistance)
+                if (distance > maxDistance)
                 {
                     float diffX = Aircraft.transform.position.x - objPosition.x;
                     float diffY = Aircraft.transform.position.z - objPosition.y;
 
                     // Only the larger of the X and Z gaps is corrected per frame; a diagonal drift
                     // takes two frames to fix.
-                    bool yg = Mathf.Abs(diffY) > Mathf.Abs(diffX);
+                    bool pushY = Mathf.Abs(diffY) > Mathf.Abs(diffX);
 
-                    if (yg) //push objY
+                    if (pushY) //push objY
                     {
                         float val = diffY>0?1:-1;
                         // Translate works in the tile's local space, so tiles must not be rotated
@@ -162,9 +162,9 @@ public class ChangeActivness : MonoBehaviour
                 }
                 else
                 {
-                    // Inside this branch distanceX is already at most maxDistance, so the tile is
+                    // Inside this branch distance is already at most maxDistance, so the tile is
                     // always activated here.
-                    if (distanceX <= maxDistance)
+                    if (distance <= maxDistance)
                     {
                         if (!go.activeSelf)
                         {

@@ -15,15 +15,15 @@ public class EnemySpawn : MonoBehaviour {
 	private int ctd;
 	
 	private float distanceX;
-	private float distanceY;
+	private float distanceZ;
 	
 	public static int qtdeInimigos;
 	
 	void Start () {
 	
-		// Offset is saved once; distanceY holds the z offset.
+		// Offset is saved once.
 		distanceX = transform.position.x - heroi.transform.position.x;
-		distanceY = transform.position.z - heroi.transform.position.z;
+		distanceZ = transform.position.z - heroi.transform.position.z;
 			
 	}
 	
@@ -40,6 +40,6 @@ public class EnemySpawn : MonoBehaviour {
 
 		}
 		
-		transform.position = new Vector3(heroi.transform.position.x + distanceX, 100, heroi.transform.position.z + distanceY);
+		transform.position = new Vector3(heroi.transform.position.x + distanceX, 100, heroi.transform.position.z + distanceZ);
 	}
 }

@@ -16,27 +16,27 @@ public class PlayerKill : MonoBehaviour {
 	
 	public GameObject hasTheColider;
 	
-	private int ctdDebug;
+	private int ctdDead;
 	
 	void Start () {
 		scr = (moveairplane) GameObject.FindGameObjectWithTag("PlayerColider").GetComponent("moveairplane");
 		lifeManager = (LifeManager) gameObject.GetComponent("LifeManager");
 		follow = (SmoothFollow) cameraOnPlayer.GetComponent("SmoothFollow");
 		
-		ctdDebug = 0;
+		ctdDead = 0;
 	}
 	
 	void LateUpdate () {
 		
-		// ctdDebug makes explode run only on the first dead frame; it is reset when the player is
+		// ctdDead makes explode run only on the first dead frame; it is reset when the player is
 		// alive again.
 		if(scr.playerIsDead) {
-			if(ctdDebug == 0)
+			if(ctdDead == 0)
 				lifeManager.explode();
 			
-			ctdDebug++;
+			ctdDead++;
 		} else {
-			ctdDebug = 0;
+			ctdDead = 0;
 		}
 	}
 }

@@ -78,9 +78,9 @@ public class SlideAction : MonoBehaviour {
 				
 				float distTotal = posXMax - posXInit;
 				float ondeEsta  = posXMax - transform.position.x;
-				float prosinit  = 1 - (ondeEsta / distTotal);
+				float proporcao = 1 - (ondeEsta / distTotal);
 				// The fraction of travel maps to 0 to 360 degrees; halfway gives rotInit + 180.
-				wantedRotation = rotInit + (prosinit * 360);
+				wantedRotation = rotInit + (proporcao * 360);
 				
 				
 			}

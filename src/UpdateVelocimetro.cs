@@ -29,13 +29,13 @@ public class UpdateVelocimetro : MonoBehaviour
 
             // The displayed km/h equals speed times 0.4 with a floor of 0, so a speed of 700 reads
             // as 280.00 km/h.
-            string fps = string.Format("{0:F2} km/h", (moveairplane.speed*0.4<0?0:moveairplane.speed*0.4));
-            texto.text = fps;
+            string velocidade = string.Format("{0:F2} km/h", (moveairplane.speed*0.4<0?0:moveairplane.speed*0.4));
+            texto.text = velocidade;
 
             // Altitude is positiony times 10 with a floor of 0, so a positiony of 28.764 reads as
             // 288 m.
-            string fps2 = string.Format("{0:F0} m", (moveairplane.positiony*10<0?0:moveairplane.positiony*10));
-            altimetro.text = fps2;
+            string altitude = string.Format("{0:F0} m", (moveairplane.positiony*10<0?0:moveairplane.positiony*10));
+            altimetro.text = altitude;
 
             // Engine volume rises with speed; 0.2 + 700/800 gives 1.075, which is above the 0..1
             // volume range.
