@@ -9,35 +9,20 @@ public class CalculateMiniMapa : MonoBehaviour
 {
 	public Transform heroi;
 	public Transform heroiMinimap;
-	// Inimigo0
 	public GameObject inimigo0;
-	// Inimigo1
 	public GameObject inimigo1;
-	// Inimigo2
 	public GameObject inimigo2;
-	// Inimigo3
 	public GameObject inimigo3;
-	// Inimigo4
 	public GameObject inimigo4;
-	// Inimigo5
 	public GameObject inimigo5;
-	// Inimigo6
 	public GameObject inimigo6;
-	// Inimigo7
 	public GameObject inimigo7;
-	// Inimigo8
 	public GameObject inimigo8;
-	// Inimigo9
 	public GameObject inimigo9;
-	// Inimigo10
 	public GameObject inimigo10;
-	// Inimigo11
 	public GameObject inimigo11;
-	// Inimigo12
 	public GameObject inimigo12;
-	// Inimigo13
 	public GameObject inimigo13;
-	// Inimigo14
 	public GameObject inimigo14;
 	
 	public ArrayList miniInimigos;

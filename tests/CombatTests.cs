@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 17 to 21: enemies, guns, bullets, crashes and fires.
+// Enemies, guns, bullets, crashes and fires.
 public class CombatTests : GameTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 7 to 12: the flight and the HUD controls that a touch works.
+// The flight and the HUD controls that a touch works.
 public class FlyingTests : GameTest
 {
     static int Altitude() { return int.Parse(Text("TextoAltitude").Split(' ')[0]); }

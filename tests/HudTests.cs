@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 13 to 16: what the HUD reads.
+// What the HUD reads.
 public class HudTests : GameTest
 {
     [Fact]

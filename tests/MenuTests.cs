@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 6: the mission menu, the start of a mission, its end, and the loading levels.
+// The mission menu, the start of a mission, its end, and the loading levels.
 public class MenuTests : GameTest
 {
     [Fact]

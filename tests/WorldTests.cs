@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 22 to 25: the ground, the buildings, the moving scenery and the ads.
+// The ground, the buildings, the moving scenery and the ads.
 public class WorldTests : GameTest
 {
     [Fact]
