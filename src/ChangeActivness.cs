@@ -120,61 +120,59 @@ public class ChangeActivness : MonoBehaviour
     private int ctd = 0;
     void LateUpdate()
     {
+        if (Aircraft == null)
+            return;
+
+        for (var i = 0; i < count; i++)
         {
-            if (Aircraft == null)
-                return;
+            GameObject go = (GameObject)list[i];
 
-            for (var i = 0; i < count; i++)
+            // Distance is measured on the ground plane with XZ only, so altitude never moves
+            // tiles.
+            Vector2 objPosition = new Vector2(go.transform.position.x, go.transform.position.z);
+            Vector2 aircraftPosition = new Vector2(Aircraft.transform.position.x, Aircraft.transform.position.z);
+
+            float distance = Vector2.Distance(aircraftPosition, objPosition);
+
+            // Past maxDistance the tile is moved rather than hidden; this presumes three tiles
+            // per axis, so moving one 3*planeSize puts it back ahead of the plane.
+            if (distance > maxDistance)
             {
-                GameObject go = (GameObject)list[i];
+                float diffX = Aircraft.transform.position.x - objPosition.x;
+                float diffY = Aircraft.transform.position.z - objPosition.y;
 
-                // Distance is measured on the ground plane with XZ only, so altitude never moves
-                // tiles.
-                Vector2 objPosition = new Vector2(go.transform.position.x, go.transform.position.z);
-                Vector2 aircraftPosition = new Vector2(Aircraft.transform.position.x, Aircraft.transform.position.z);
+                // Only the larger of the X and Z gaps is corrected per frame; a diagonal drift
+                // takes two frames to fix.
+                bool pushY = Mathf.Abs(diffY) > Mathf.Abs(diffX);
 
-                float distance = Vector2.Distance(aircraftPosition, objPosition);
-
-                // Past maxDistance the tile is moved rather than hidden; this presumes three tiles
-                // per axis, so moving one 3*planeSize puts it back ahead of the plane.
-                if (distance > maxDistance)
+                if (pushY) //push objY
                 {
-                    float diffX = Aircraft.transform.position.x - objPosition.x;
-                    float diffY = Aircraft.transform.position.z - objPosition.y;
+                    float val = diffY>0?1:-1;
+                    // Translate works in the tile's local space, so tiles must not be rotated
+                    // or the jump goes off axis. With planeSize 1000 a tile moves 3000 units.
+                    go.transform.Translate(new Vector3(0,0, val*(planeSize*3)));
+                }
 
-                    // Only the larger of the X and Z gaps is corrected per frame; a diagonal drift
-                    // takes two frames to fix.
-                    bool pushY = Mathf.Abs(diffY) > Mathf.Abs(diffX);
-
-                    if (pushY) //push objY
+                else //push objX
+                {
+                    float val = diffX>0?1:-1;
+                    go.transform.Translate(new Vector3(val*(planeSize*3), 0, 0));
+                }
+            }
+            else
+            {
+                // Inside this branch distance is already at most maxDistance, so the tile is
+                // always activated here.
+                if (distance <= maxDistance)
+                {
+                    if (!go.activeSelf)
                     {
-                        float val = diffY>0?1:-1;
-                        // Translate works in the tile's local space, so tiles must not be rotated
-                        // or the jump goes off axis. With planeSize 1000 a tile moves 3000 units.
-                        go.transform.Translate(new Vector3(0,0, val*(planeSize*3)));
-                    }
-
-                    else //push objX
-                    {
-                        float val = diffX>0?1:-1;
-                        go.transform.Translate(new Vector3(val*(planeSize*3), 0, 0));
+                        go.SetActive(true);
                     }
                 }
                 else
                 {
-                    // Inside this branch distance is already at most maxDistance, so the tile is
-                    // always activated here.
-                    if (distance <= maxDistance)
-                    {
-                        if (!go.activeSelf)
-                        {
-                            go.SetActive(true);
-                        }
-                    }
-                    else
-                    {
-                        go.SetActive(false);
-                    }
+                    go.SetActive(false);
                 }
             }
         }

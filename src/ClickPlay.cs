@@ -52,22 +52,20 @@ public class ClickPlay : MonoBehaviour
     private int ctd = 0;
     void Update ()
     {
+        if(TGTouchManager.state == TGTouchManager.STATE_BEGAN)
         {
-            if(TGTouchManager.state == TGTouchManager.STATE_BEGAN)
+            foreach(Camera cam in Camera.allCameras)
             {
-                foreach(Camera cam in Camera.allCameras)
+                if(cam.enabled)
                 {
-                    if(cam.enabled)
+                    ray = cam.ScreenPointToRay(TGTouchManager.pos);
+                    if(Physics.Raycast(ray, out hit))
                     {
-                        ray = cam.ScreenPointToRay(TGTouchManager.pos);
-                        if(Physics.Raycast(ray, out hit))
+                        if (hit.collider.gameObject == gameObject)
                         {
-                            if (hit.collider.gameObject == gameObject)
-                            {
-                                loading.SetActive(true);
+                            loading.SetActive(true);
 
-                                changeToMission();
-                            }
+                            changeToMission();
                         }
                     }
                 }
